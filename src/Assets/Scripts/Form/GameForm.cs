@@ -1,8 +1,7 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace form {
-	public class GameForm : MyFormBase {
+	public partial class GameForm : MyFormBase {
 		
 		static internal int BillIndex;
 		
