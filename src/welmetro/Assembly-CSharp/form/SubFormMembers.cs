@@ -1,0 +1,6 @@
+namespace form {
+	public partial class SubForm : MyFormBase {
+
+		static internal bool buyisok;
+	}
+}
