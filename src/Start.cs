@@ -2,8 +2,12 @@
 // sets GameForm's fields from Name=value arguments, then does the job that the command names.
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using bririlin.common.main;
+using bririlin.unity.surface;
+using bririlin.unity.ui;
 using form;
 
 static class Start {
@@ -15,7 +19,7 @@ static class Start {
 	static internal int Run(string[] args) {
 		string[] words = Array.FindAll(args, a => !a.Contains('='));
 		if (words.Length == 0) {
-			Console.WriteLine("usage: fence TX TY | wall TX TY, then Name=value ...");
+			Console.WriteLine("usage: fence TX TY | wall TX TY | draw MODE, then Name=value ...");
 			return 2;
 		}
 		GameForm.NewSchool();
@@ -29,6 +33,16 @@ static class Start {
 				return Pieces("SimFence", GameForm.SimFence(int.Parse(words[1]), int.Parse(words[2]), 0, 0), 4);
 			case "wall":
 				return Pieces("SimWall", GameForm.SimWall(int.Parse(words[1]), int.Parse(words[2]), 0, 0), 3);
+			case "draw":
+				GameForm.ModeForm = int.Parse(words[1]);
+				GameView view = new GameView(240, 240, 0);
+				new SubForm(view, new AppData());
+				Graphics.record.Clear();
+				view.Frame();
+				foreach (string line in Graphics.record.Concat(GameView.touches)) {
+					Console.WriteLine(line);
+				}
+				return 0;
 		}
 		Console.WriteLine("unknown command " + words[0]);
 		return 2;

@@ -1,16 +1,11 @@
-using System;
 using form;
 using Xunit;
 
 public class FenceWallTests {
 
-	static string[] Lines(string output) {
-		return output.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
-	}
-
 	[Fact]
 	public void FenceAroundTwoTilesGivesTheSixPiecesOfItsOutline() {
-		string[] lines = Lines(Run.Start("fence", "5", "5", "MapFence[5][5]=1", "MapFence[6][5]=1"));
+		string[] lines = Run.Lines("fence", "5", "5", "MapFence[5][5]=1", "MapFence[6][5]=1");
 		Assert.Equal("SimFence returned 1", lines[0]);
 		Assert.Equal(new[] {
 			"tile 5,5 X -2 Y 131 CX 0 CY 0 WX 32 WY 33 SY 26",
@@ -24,7 +19,7 @@ public class FenceWallTests {
 
 	[Fact]
 	public void WallsOfTwoTilesMeetWithTheCornerTrims() {
-		string[] lines = Lines(Run.Start("wall", "5", "5", "MapWall[5][5]=1", "MapWall[6][5]=1", "MapIndex[5][5]=1", "MapIndex[6][5]=1"));
+		string[] lines = Run.Lines("wall", "5", "5", "MapWall[5][5]=1", "MapWall[6][5]=1", "MapIndex[5][5]=1", "MapIndex[6][5]=1");
 		Assert.Equal("SimWall returned 1", lines[0]);
 		Assert.Equal(new[] {
 			"tile 5,5 X 30 Y 130 CX 75 CY 0 WX 33 WY 36 SY 26",
@@ -38,7 +33,7 @@ public class FenceWallTests {
 
 	[Fact]
 	public void FenceOnASlopeGivesOnlyThePiecesAcrossIt() {
-		string[] lines = Lines(Run.Start("fence", "5", "5", "MapFence[5][5]=2", "MapTakasa[5][5]=21"));
+		string[] lines = Run.Lines("fence", "5", "5", "MapFence[5][5]=2", "MapTakasa[5][5]=21");
 		Assert.Equal(new[] { "SimFence returned 1",
 			"tile 5,5 X -2 Y 102 CX 64 CY 33 WX 32 WY 47 SY 30",
 			"tile 5,5 X 28 Y 117 CX 64 CY 33 WX 32 WY 47 SY 30" }, lines);

@@ -17,4 +17,8 @@ static class Run {
 		}
 		return output.ToString();
 	}
+
+	internal static string[] Lines(params string[] args) {
+		return Start(args).Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries);
+	}
 }

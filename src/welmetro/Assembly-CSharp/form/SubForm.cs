@@ -5,6 +5,7 @@ using bririlin.unity.surface;
 using bririlin.unity.ui;
 using bririlin.unity.util;
 using java.lang;
+using surface = bririlin.unity.surface;
 
 namespace form {
 	public partial class SubForm : MyFormBase {
@@ -168,7 +169,7 @@ namespace form {
 					}
 					g.SetColor(30, 30, 30);
 					g.DrawString(LT("<0>種類", (long)j), 118f, 110f, 2);
-					g.DrawString(LT("", (long)bkInt2), 186f, 110f, 2);
+					g.DrawString(LT("<0>種類", (long)bkInt2), 186f, 110f, 2);
 					g.SetColor(60, 100, 200);
 					g.DrawString("\u7537\u5b50", 103f, 95f);
 					g.SetColor(255, 100, 100);
@@ -648,7 +649,7 @@ namespace form {
 						g.DrawString("\u5973\u306e\u5b50", 170f, 124f, 2);
 					}
 					g.DrawString(GameForm.TypeName[GameForm.TypeList[GameForm.TypeIndex]], 170f, 144f, 2);
-					GameForm.TypeName[GameForm.ZyuminType[GameForm.HumanZyumin[GameForm.HumanIndex]]] = GameForm.TypeName[GameForm.TypeList[GameForm.TypeIndex]];
+					GameForm.ZyuminType[GameForm.HumanZyumin[GameForm.HumanIndex]] = GameForm.TypeList[GameForm.TypeIndex];
 					GameForm.DrawHuman(g, 46, 114, GameForm.ZyuminFace[0], GameForm.ZyuminBody[0], 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / 6 % 4]);
 					GameForm.DrawFuki(g, 54, 94, TYPE_REMOVEAD);
 					errorFunc_ = 30120;
