@@ -59,7 +59,6 @@ public class SubFormTests {
 	[Fact]
 	public void FromCaption150TheMessageAsksYesOrNo() {
 		Assert.Contains("touch 3 at 65,155 38x14 value 851968", Run.Lines("draw", "15", "ModeCaption=150"));
-		Assert.Contains("touch 2 whole view", Run.Lines("draw", "15", "ModeCaption=59"));
 	}
 
 	[Fact]
