@@ -4,7 +4,10 @@ using System;
 using System.Globalization;
 using System.Reflection;
 using System.Text.RegularExpressions;
+using bririlin.common.main;
 using form;
+using Game;
+using UnityEngine;
 
 static class Start {
 
@@ -15,7 +18,7 @@ static class Start {
 	static internal int Run(string[] args) {
 		string[] words = Array.FindAll(args, a => !a.Contains('='));
 		if (words.Length == 0) {
-			Console.WriteLine("usage: fence TX TY | wall TX TY, then Name=value ...");
+			Console.WriteLine("usage: fence TX TY | wall TX TY | pay GOODSID, then Name=value ...");
 			return 2;
 		}
 		GameForm.NewSchool();
@@ -29,6 +32,8 @@ static class Start {
 				return Pieces("SimFence", GameForm.SimFence(int.Parse(words[1]), int.Parse(words[2]), 0, 0), 4);
 			case "wall":
 				return Pieces("SimWall", GameForm.SimWall(int.Parse(words[1]), int.Parse(words[2]), 0, 0), 3);
+			case "pay":
+				return Pay(words[1]);
 		}
 		Console.WriteLine("unknown command " + words[0]);
 		return 2;
@@ -42,6 +47,19 @@ static class Start {
 					+ " CX " + GameForm.ObjecCX[k] + " CY " + GameForm.ObjecCY[k] + " WX " + GameForm.ObjecWX[k] + " WY " + GameForm.ObjecWY[k] + " SY " + GameForm.ObjecSY[k]);
 			}
 		}
+		return 0;
+	}
+
+	// A purchase: the button, then PayForRemoveAD once a frame until it ends (at most 100 frames); the dialogs read stdin
+	static int Pay(string goodsId) {
+		OfflinePay.ClickButton(goodsId);
+		for (int frame = 0; frame < 100 && GameDefines.ISGONEXT != 0; frame++) {
+			OfflinePay.PayForRemoveAD();
+		}
+		Console.WriteLine("ads removed (AppData.m_IsPaySuccess_removeAD): " + AppData.m_IsPaySuccess_removeAD);
+		Console.WriteLine("GameDefines.ADMOB_ENABLE: " + GameDefines.ADMOB_ENABLE);
+		Console.WriteLine("stored AD_OFF: " + PlayerPrefs.GetInt("AD_OFF"));
+		Console.WriteLine("SubForm.buyisok: " + SubForm.buyisok);
 		return 0;
 	}
 

@@ -1,15 +1,12 @@
-using bririlin.unity.secure;
 using UnityEngine;
 using AndroidNative;
 using EEUIForm;
 using Game;
 using EEGame;
-using UnityEngine.UI;
 using System;
 using bririlin.unity.ui;
-using bririlin.unity.graphic;
 using Assets.MonkeyScript;
-using GoogleMobileAds.Api;
+using main = bririlin.common.main;
 
 
 public class OfflinePay
