@@ -70,7 +70,7 @@ public class SubFormTests {
 	[Fact]
 	public void MinimapColoursEachTileAndFramesTheCamera() {
 		string[] lines = Run.Lines("draw", "16", "MapTipIndex[3,4]=1", "MapTipColor[1]=16776960", "CameraX=70");
-		Assert.Equal(900, System.Array.FindAll(lines, l => l.StartsWith("[offscreen] fill") && l.EndsWith(" 4x4 colour 120,200,80") || l.EndsWith(" 4x4 colour 255,255,0")).Length);
+		Assert.Equal(900, System.Array.FindAll(lines, l => l.StartsWith("[offscreen] fill") && (l.EndsWith(" 4x4 colour 120,200,80") || l.EndsWith(" 4x4 colour 255,255,0"))).Length);
 		Assert.Contains("[offscreen] fill 130,101 4x4 colour 255,255,0", lines);
 		Assert.Contains("image offscreen at 0,22 cut 0,25 240x215", lines);
 		Assert.Contains("fill 48,224 7x7 colour 36,219,0", lines);
