@@ -442,7 +442,7 @@ namespace form {
 					}, null, delegate(bririlin.unity.ui.Graphics g2) {
 						Layout layout = new Layout();
 						layout.g = g2;
-						layout.size = new Size(view_.GetGameWidth(), view_.GetGameHeight() >> 3);
+						layout.size = new Size(view_.GetGameWidth(), view_.GetGameHeight());
 						layout.margin = new Margin(0, 0, 0, 0);
 						layout.offset = new Point(0, 25);
 						return layout;

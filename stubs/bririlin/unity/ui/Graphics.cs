@@ -1,6 +1,6 @@
 // Stand-in for the game's renderer (bririlin.unity.ui), which draws through Unity and is not here.
 // It keeps the current colour, font and origin and records every call in order, in Graphics.record;
-// images are blank placeholders with a name and a size.
+// images are blank placeholders with a name and a size; a fill that falls wholly outside the image it draws into is lost.
 using System.Collections.Generic;
 using System.Globalization;
 
@@ -92,6 +92,9 @@ namespace bririlin.unity.ui {
 		}
 
 		public void FillRect(float x, float y, float w, float h) {
+			if (target != null && (x + originX_ >= target.width || y + originY_ >= target.height || x + originX_ + w <= 0 || y + originY_ + h <= 0)) {
+				return;
+			}
 			Record("fill " + N(x + originX_) + "," + N(y + originY_) + " " + N(w) + "x" + N(h) + " colour " + colour_);
 		}
 
