@@ -22,23 +22,23 @@ namespace form {
 			int TWY2;
 
 			bkF_ = g.GetFont(null);
-			if (GameForm.ModeForm == TYPE_REMOVEAD) {
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, string.Concat(new object[] {
+			if (GameForm.ModeForm == 13) {
+				GameForm.DrawWindow(g, 220, 170, 11, string.Concat(new object[] {
 						LT("学校情報"), 
 						" ", 
 						(object)(GameForm.StatusX + 1), 
 						"/3"
 					}));
 				GameForm.DrawBox(g, 17, 85, 219, 195);
-				surface.GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, TITLE_HEIGHT);
+				surface.GameView.AddTouch(g, 1, 30 - GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 3, 16);
 				surface.GameView.AddTouch(g, 1, 206 + GameForm.KeyAnimeT / 4 % 3, 53, apdat_.resCom_.seb[0], 1, 18);
 				if (GameForm.StatusY != select_ - scrollValue_ || GameForm.FormY != scrollValue_) {
 					scrollValue_ = GameForm.FormY;
 					select_ = GameForm.StatusY + scrollValue_;
 				}
 				if (GameForm.StatusX == 0) {
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, TouchOption.Create(2, 1, 131072).Flag(4));
-					g.DrawImage(GameForm.imgMain, (float)(23 - (!MyFormBase.Jp() ? 4 : 0)), 68f, 38, 68, 19, TITLE_HEIGHT);
+					surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, TouchOption.Create(2, 1, 131072).Flag(4));
+					g.DrawImage(GameForm.imgMain, (float)(23 - (!MyFormBase.Jp() ? 4 : 0)), 68f, 38, 68, 19, 16);
 					g.SetColor(60, 100, 200);
 					g.DrawString(LF("11,,+1"), GameForm.SchoolName, (float)(48 - (!MyFormBase.Jp() ? 6 : 0)), 70f);
 					g.SetColor(30, 30, 30);
@@ -47,28 +47,28 @@ namespace form {
 						if (GameForm.SchoolStar <= 4) {
 							i = 0;
 							while (i < 4) {
-								g.DrawImage(GameForm.imgFuki, (float)(148 + TYPE_SAVE_MENU * i), 99f, 159, TYPE_REMOVEAD, TYPE_TEST2, TYPE_TEST);
+								g.DrawImage(GameForm.imgFuki, (float)(148 + 12 * i), 99f, 159, 13, 11, 10);
 								i++;
 							}
 							i = 0;
 							while (i < GameForm.SchoolStar) {
-								g.DrawImage(GameForm.imgFuki, (float)(148 + TYPE_SAVE_MENU * i), 99f, 170, TYPE_REMOVEAD, TYPE_TEST2, TYPE_TEST);
+								g.DrawImage(GameForm.imgFuki, (float)(148 + 12 * i), 99f, 170, 13, 11, 10);
 								i++;
 							}
 						}
 						else if (GameForm.SchoolStar == 5) {
 							i = 0;
 							while (i < 5) {
-								g.DrawImage(GameForm.imgFuki, (float)(148 + TYPE_SAVE_MENU * i - 6), 99f, 159, TYPE_REMOVEAD, TYPE_TEST2, TYPE_TEST);
-								g.DrawImage(GameForm.imgFuki, (float)(148 + TYPE_SAVE_MENU * i - 6), 99f, 170, TYPE_REMOVEAD, TYPE_TEST2, TYPE_TEST);
+								g.DrawImage(GameForm.imgFuki, (float)(148 + 12 * i - 6), 99f, 159, 13, 11, 10);
+								g.DrawImage(GameForm.imgFuki, (float)(148 + 12 * i - 6), 99f, 170, 13, 11, 10);
 								i++;
 							}
 						}
 						else if (GameForm.SchoolStar == 6) {
 							i = 0;
 							while (i < 6) {
-								g.DrawImage(GameForm.imgFuki, (float)(148 + TYPE_SAVE_MENU * i - TYPE_SAVE_MENU), 99f, 159, TYPE_REMOVEAD, TYPE_TEST2, TYPE_TEST);
-								g.DrawImage(GameForm.imgFuki, (float)(148 + TYPE_SAVE_MENU * i - TYPE_SAVE_MENU), 99f, 170, TYPE_REMOVEAD, TYPE_TEST2, TYPE_TEST);
+								g.DrawImage(GameForm.imgFuki, (float)(148 + 12 * i - 12), 99f, 159, 13, 11, 10);
+								g.DrawImage(GameForm.imgFuki, (float)(148 + 12 * i - 12), 99f, 170, 13, 11, 10);
 								i++;
 							}
 						}
@@ -80,7 +80,7 @@ namespace form {
 						g.DrawRect(128f, 135f, 82f, 14f);
 						surface.GameView.AddTouch(g, 3, 128, 116, 82, 14, 131072);
 						surface.GameView.AddTouch(g, 3, 128, 135, 82, 14, 131073);
-						g.DrawImage(GameForm.imgMain, (float)(210 + GameForm.KeyAnimeT / 6 % 2), (float)(118 + GameForm.StatusY * 19), 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, (float)(210 + GameForm.KeyAnimeT / 6 % 2), (float)(118 + GameForm.StatusY * 19), 66, 0, 16, 10);
 						g.SetColor(30, 30, 30);
 						g.DrawString(GameForm.StarName[GameForm.SchoolStar - 1], 100f, 97f, 2);
 						a = LT("<0>/月", YEN((long)GameForm.SchoolGessya(0)));
@@ -119,7 +119,7 @@ namespace form {
 						g.DrawString(LF(",+2"), LT("<0>人", (long)GameForm.SchoolSotugyoMax), 208f, 117f, 4);
 						i = 0;
 						while (i < 5) {
-							g.DrawImage(GameForm.imgDataIcon, (float)(72 + 29 * i), 140f, 0 + 23 * i, 33, 23, TYPE_SAVE_MENU);
+							g.DrawImage(GameForm.imgDataIcon, (float)(72 + 29 * i), 140f, 0 + 23 * i, 33, 23, 12);
 							GameForm.DrawYen(g, 92 + 29 * i, 158, GameForm.SchoolKamokuTest[i][0], 0, 1, 1);
 							if (GameForm.SchoolKamokuTest[i][1] > 0 && GameForm.SchoolKamokuTest[i][0] > 0) {
 								j = GameForm.SchoolKamokuTest[i][0] - GameForm.SchoolKamokuTest[i][1];
@@ -149,7 +149,7 @@ namespace form {
 					}
 				}
 				else if (GameForm.StatusX == 1) {
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, TouchOption.Create(1, 1, 131072));
+					surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, TouchOption.Create(1, 1, 131072));
 					g.SetColor(60, 100, 200);
 					g.DrawString("\u5c0e\u5165\u3055\u308c\u305f\u3082\u306e", 120f, 70f, 2);
 					GameForm.DrawHuman(g, 76, 92, 0, GameForm.SeifukuKigae[0][0], 6);
@@ -183,12 +183,12 @@ namespace form {
 					while (i <= 5) {
 						if (GameForm.SchoolCar[i] > 0) {
 							g.SetColor(30, 30, 30);
-							g.DrawString(LF(",-4"), GameForm.CarName[i], (float)(34 + 60 * ((i - 1) % 2)), (float)(108 + TITLE_HEIGHT * ((i - 1) / 2 + 3) - TYPE_SAVE_MENU));
-							g.DrawString("\u25cb", (float)(70 + 60 * ((i - 1) % 2)), (float)(108 + TITLE_HEIGHT * ((i - 1) / 2 + 3) - TYPE_SAVE_MENU));
+							g.DrawString(LF(",-4"), GameForm.CarName[i], (float)(34 + 60 * ((i - 1) % 2)), (float)(108 + 16 * ((i - 1) / 2 + 3) - 12));
+							g.DrawString("\u25cb", (float)(70 + 60 * ((i - 1) % 2)), (float)(108 + 16 * ((i - 1) / 2 + 3) - 12));
 						}
 						else {
 							g.SetColor(30, 30, 30);
-							g.DrawString("\uff1f\uff1f\uff1f", (float)(34 + 60 * ((i - 1) % 2)), (float)(108 + TITLE_HEIGHT * ((i - 1) / 2 + 3) - TYPE_SAVE_MENU));
+							g.DrawString("\uff1f\uff1f\uff1f", (float)(34 + 60 * ((i - 1) % 2)), (float)(108 + 16 * ((i - 1) / 2 + 3) - 12));
 						}
 						i++;
 					}
@@ -196,19 +196,19 @@ namespace form {
 					while (i < 3) {
 						if (GameForm.SchoolAction[i] > 0) {
 							g.SetColor(30, 30, 30);
-							g.DrawString(GameForm.ActionName[i], 154f, (float)(108 + TITLE_HEIGHT * (i + 3) - TYPE_SAVE_MENU));
-							g.DrawString(LF(",+10"), "\u25cb", 190f, (float)(108 + TITLE_HEIGHT * (i + 3) - TYPE_SAVE_MENU));
+							g.DrawString(GameForm.ActionName[i], 154f, (float)(108 + 16 * (i + 3) - 12));
+							g.DrawString(LF(",+10"), "\u25cb", 190f, (float)(108 + 16 * (i + 3) - 12));
 						}
 						else {
 							g.SetColor(30, 30, 30);
-							g.DrawString("\uff1f\uff1f\uff1f", 154f, (float)(108 + TITLE_HEIGHT * (i + 3) - TYPE_SAVE_MENU));
+							g.DrawString("\uff1f\uff1f\uff1f", 154f, (float)(108 + 16 * (i + 3) - 12));
 						}
 						i++;
 					}
 					g.SetColor(159, 189, 255);
 					g.FillRect(MyFormBase.Jp() ? 64 : 37, 197f, MyFormBase.Jp() ? 112 : 166, 14f);
 					surface.GameView.AddTouch(g, 3, 64, 197, 112, 14, 131072);
-					g.DrawImage(GameForm.imgMain, (float)(174 + GameForm.KeyAnimeT / 6 % 2 + (!MyFormBase.Jp() ? 27 : 0)), 200f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(GameForm.imgMain, (float)(174 + GameForm.KeyAnimeT / 6 % 2 + (!MyFormBase.Jp() ? 27 : 0)), 200f, 66, 0, 16, 10);
 					g.SetColor(30, 30, 30);
 					g.DrawString("\u6c7a\u5b9a\u3067\u5236\u670d\u306e\u5909\u66f4", 120f, 198f, 2);
 				}
@@ -216,20 +216,20 @@ namespace form {
 					DrawNinki(g, 0);
 				}
 				else if (GameForm.StatusX == 20) {
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 106, 1048576, TouchOption.Create(1, 1, 0));
+					surface.GameView.AddTouch(g, 12, 219, 86, 3, 106, 1048576, TouchOption.Create(1, 1, 0));
 					g.SetColor(60, 100, 200);
 					g.DrawString("\u8a66\u9a13\u306e\u7d50\u679c", 38f, 70f);
 					g.DrawString("\u524d\u56de\u6bd4", 202f, 70f, 4);
 					i = 0;
 					while (i < 5) {
 						g.SetColor(60, 100, 200);
-						g.DrawString(MyFormBase.LT(GameForm.KamokuName[i]), 38f, (float)(111 + 18 * i - TYPE_SAVE_MENU));
+						g.DrawString(MyFormBase.LT(GameForm.KamokuName[i]), 38f, (float)(111 + 18 * i - 12));
 						g.SetColor(30, 30, 30);
 						if (GameForm.SchoolKamokuTest[i][0] == 0) {
-							g.DrawString("--点", 104f, (float)(111 + 18 * i - TYPE_SAVE_MENU), 4);
+							g.DrawString("--点", 104f, (float)(111 + 18 * i - 12), 4);
 						}
 						else {
-							g.DrawString(LT("<0>点", (long)GameForm.SchoolKamokuTest[i][0]), 104f, (float)(111 + 18 * i - TYPE_SAVE_MENU), 4);
+							g.DrawString(LT("<0>点", (long)GameForm.SchoolKamokuTest[i][0]), 104f, (float)(111 + 18 * i - 12), 4);
 						}
 						g.DrawImage(GameForm.imgMain, 110f, (float)(111 + 18 * i - 9), 131, 107, 51, 8);
 						g.DrawImage(GameForm.imgMain, 161f, (float)(111 + 18 * i - 9), 131, 107, 1, 8);
@@ -237,26 +237,26 @@ namespace form {
 						if (GameForm.SchoolKamokuTest[i][1] > 0 && GameForm.SchoolKamokuTest[i][0] > 0) {
 							if (GameForm.SchoolKamokuTest[i][0] - GameForm.SchoolKamokuTest[i][1] > 0) {
 								g.SetColor(30, 30, 255);
-								g.DrawString("+" + LT("<0>点", (long)(GameForm.SchoolKamokuTest[i][0] - GameForm.SchoolKamokuTest[i][1])), 202f, (float)(111 + 18 * i - TYPE_SAVE_MENU), 4);
+								g.DrawString("+" + LT("<0>点", (long)(GameForm.SchoolKamokuTest[i][0] - GameForm.SchoolKamokuTest[i][1])), 202f, (float)(111 + 18 * i - 12), 4);
 							}
 							else if (GameForm.SchoolKamokuTest[i][0] - GameForm.SchoolKamokuTest[i][1] < 0) {
 								g.SetColor(255, 30, 30);
-								g.DrawString(LT("<0>点", (long)(GameForm.SchoolKamokuTest[i][0] - GameForm.SchoolKamokuTest[i][1])), 202f, (float)(111 + 18 * i - TYPE_SAVE_MENU), 4);
+								g.DrawString(LT("<0>点", (long)(GameForm.SchoolKamokuTest[i][0] - GameForm.SchoolKamokuTest[i][1])), 202f, (float)(111 + 18 * i - 12), 4);
 							}
 							else {
 								g.SetColor(30, 30, 30);
-								g.DrawString(LT("<0>点", (long)(GameForm.SchoolKamokuTest[i][0] - GameForm.SchoolKamokuTest[i][1])), 202f, (float)(111 + 18 * i - TYPE_SAVE_MENU), 4);
+								g.DrawString(LT("<0>点", (long)(GameForm.SchoolKamokuTest[i][0] - GameForm.SchoolKamokuTest[i][1])), 202f, (float)(111 + 18 * i - 12), 4);
 							}
 						}
 						else {
 							g.SetColor(30, 30, 30);
-							g.DrawString("--点", 202f, (float)(111 + 18 * i - TYPE_SAVE_MENU), 4);
+							g.DrawString("--点", 202f, (float)(111 + 18 * i - 12), 4);
 						}
 						i++;
 					}
 					g.SetColor(159, 189, 255);
 					g.FillRect(52f, 197f, 136f, 14f);
-					g.DrawImage(GameForm.imgMain, (float)(183 + GameForm.KeyAnimeT / 6 % 3), 201f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.DrawImage(GameForm.imgMain, (float)(183 + GameForm.KeyAnimeT / 6 % 3), 201f, 66, 0, 16, 10);
 					g.SetColor(30, 30, 30);
 					g.DrawString("\u904e\u53bb\u306e\u8a66\u9a13\u7d50\u679c\u3092\u8868\u793a", 120f, 198f, 2);
 				}
@@ -299,7 +299,7 @@ namespace form {
 				g.SetColor(30, 70, 170);
 				i = 0;
 				while (i <= 3) {
-					g.DrawString(LF(",-2"), StringEx.SubstringJ(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + i], 0, bkIntArray[i]), 36f, (float)(102 + TITLE_HEIGHT * i - TYPE_SAVE_MENU));
+					g.DrawString(LF(",-2"), StringEx.SubstringJ(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + i], 0, bkIntArray[i]), 36f, (float)(102 + 16 * i - 12));
 					i++;
 				}
 				if (StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 1] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 2] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 3]) <= GameForm.KaiwaTime) {
@@ -408,7 +408,7 @@ namespace form {
 			sw = view_.GetSideSoftWidth();
 			gameWidth = AppData.ClampMin(view_.GetGameWidth(), 240 + sw * 2);
 			b = (gameWidth - sw * 2) / 240f;
-			if (GameForm.ModeForm == TITLE_HEIGHT) {
+			if (GameForm.ModeForm == 16) {
 				TWX2 = g.GetOriginX();
 				TWY2 = g.GetOriginY();
 				g.SetOrigin(0, 0);
@@ -460,7 +460,7 @@ namespace form {
 				i = 0;
 				while (i < 6) {
 					g.SetColor(0, 0, 0);
-					g.FillRect((47 + 52 * (i % 3)) * b + sw + (!MyFormBase.Jp() ? -10 : 0), view_.GetGameHeight() - 240 + 180 + 27 + TITLE_HEIGHT * (i / 3), 9f, 9f);
+					g.FillRect((47 + 52 * (i % 3)) * b + sw + (!MyFormBase.Jp() ? -10 : 0), view_.GetGameHeight() - 240 + 180 + 27 + 16 * (i / 3), 9f, 9f);
 					if (i == 0) {
 						g.SetColor(191, 191, 191);
 					}
@@ -479,7 +479,7 @@ namespace form {
 					if (i == 5) {
 						g.SetColor(240, 98, 20);
 					}
-					g.FillRect((47 + 52 * (i % 3) + 1) * b + sw + (!MyFormBase.Jp() ? -10 : 0), view_.GetGameHeight() - 240 + 180 + 27 + TITLE_HEIGHT * (i / 3) + 1, 7f, 7f);
+					g.FillRect((47 + 52 * (i % 3) + 1) * b + sw + (!MyFormBase.Jp() ? -10 : 0), view_.GetGameHeight() - 240 + 180 + 27 + 16 * (i / 3) + 1, 7f, 7f);
 					i++;
 				}
 				g.SetColor(157, 128, 95);
@@ -487,12 +487,12 @@ namespace form {
 				g.SetColor(240, 240, 240);
 				g.DrawString(LT(GameForm.MapFieldName[GameForm.MapFieldIndex]) + " " + GameForm.SchoolName, (float)(gameWidth / 2), (float)(TMapY - 24), 2);
 				g.SetColor(250, 250, 250);
-				g.DrawString(LF("11,,+1"), "\u901a\u8def", 60f * b + sw + (!MyFormBase.Jp() ? -10 : 0), (float)(view_.GetGameHeight() - 7 - TITLE_HEIGHT - TYPE_SAVE_MENU));
-				g.DrawString(LF("11,,+1"), "\u68ee\u6797", 60f * b + sw + (!MyFormBase.Jp() ? -10 : 0), (float)(view_.GetGameHeight() - 7 - TYPE_SAVE_MENU));
-				g.DrawString(LF("11,,+1"), "\u65bd\u8a2d", 112f * b + sw + (!MyFormBase.Jp() ? -10 : 0), (float)(view_.GetGameHeight() - 7 - TITLE_HEIGHT - TYPE_SAVE_MENU));
-				g.DrawString(LF("11,,+1"), "\u6c60", 112f * b + sw + (!MyFormBase.Jp() ? -10 : 0), (float)(view_.GetGameHeight() - 7 - TYPE_SAVE_MENU));
-				g.DrawString(LF("11,,+1"), "\u6559\u5ba4", 164f * b + sw + (!MyFormBase.Jp() ? -10 : 0), (float)(view_.GetGameHeight() - 7 - TITLE_HEIGHT - TYPE_SAVE_MENU));
-				g.DrawString(LF("11,,+1"), "\u6821\u9580", 164f * b + sw + (!MyFormBase.Jp() ? -10 : 0), (float)(view_.GetGameHeight() - 7 - TYPE_SAVE_MENU));
+				g.DrawString(LF("11,,+1"), "\u901a\u8def", 60f * b + sw + (!MyFormBase.Jp() ? -10 : 0), (float)(view_.GetGameHeight() - 7 - 16 - 12));
+				g.DrawString(LF("11,,+1"), "\u68ee\u6797", 60f * b + sw + (!MyFormBase.Jp() ? -10 : 0), (float)(view_.GetGameHeight() - 7 - 12));
+				g.DrawString(LF("11,,+1"), "\u65bd\u8a2d", 112f * b + sw + (!MyFormBase.Jp() ? -10 : 0), (float)(view_.GetGameHeight() - 7 - 16 - 12));
+				g.DrawString(LF("11,,+1"), "\u6c60", 112f * b + sw + (!MyFormBase.Jp() ? -10 : 0), (float)(view_.GetGameHeight() - 7 - 12));
+				g.DrawString(LF("11,,+1"), "\u6559\u5ba4", 164f * b + sw + (!MyFormBase.Jp() ? -10 : 0), (float)(view_.GetGameHeight() - 7 - 16 - 12));
+				g.DrawString(LF("11,,+1"), "\u6821\u9580", 164f * b + sw + (!MyFormBase.Jp() ? -10 : 0), (float)(view_.GetGameHeight() - 7 - 12));
 				g.SetColor(113, 124, 255);
 				if (touchBuildDrag_) {
 					g.SetColor(255, 124, 113);
@@ -520,7 +520,7 @@ namespace form {
 				GameForm.DrawBox(g, 28, 94, 211, 177);
 				g.SetColor(255, 207, 207);
 				g.FillRect(36f, 102 + 36 * GameForm.StatusY, 167f, 32f);
-				g.DrawImage(GameForm.imgMain, (float)(200 + GameForm.KeyAnimeT / 6 % 2), (float)(102 + 36 * GameForm.StatusY + TYPE_TEST), 66, 0, TITLE_HEIGHT, TYPE_TEST);
+				g.DrawImage(GameForm.imgMain, (float)(200 + GameForm.KeyAnimeT / 6 % 2), (float)(102 + 36 * GameForm.StatusY + 10), 66, 0, 16, 10);
 				g.DrawImage(GameForm.imgInterface2, 36f, 102f, 32, 0, 32, 32);
 				g.DrawImage(GameForm.imgInterface2, 36f, 138f, 32, 32, 32, 32);
 				if (GameForm.StatusY == 0) {
@@ -582,7 +582,7 @@ namespace form {
 						g.DrawString("決定キーで名前変更", 120f, 164f, 2);
 						g.SetColor(159, 189, 255);
 						g.FillRect(138f, 83f, 64f, 14f);
-						g.DrawImage(GameForm.imgMain, (float)(209 + GameForm.KeyAnimeT / 6 % 2), 85f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, (float)(209 + GameForm.KeyAnimeT / 6 % 2), 85f, 66, 0, 16, 10);
 					}
 					surface.GameView.AddTouch(g, 3, 138, 83, 64, 14, 131072);
 					errorFunc_ = 30030;
@@ -592,8 +592,8 @@ namespace form {
 						g.SetColor(159, 189, 255);
 						g.FillRect(138f, 103f, 64f, 14f);
 						g.DrawImage(GameForm.imgMain, (float)(132 - GameForm.KeyAnimeT / 4 % 3), 105f, 20, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, (float)(204 + GameForm.KeyAnimeT / 4 % 3), 105f, TITLE_HEIGHT, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, (float)(209 + GameForm.KeyAnimeT / 6 % 2), 105f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, (float)(204 + GameForm.KeyAnimeT / 4 % 3), 105f, 16, 0, 4, 8);
+						g.DrawImage(GameForm.imgMain, (float)(209 + GameForm.KeyAnimeT / 6 % 2), 105f, 66, 0, 16, 10);
 					}
 					surface.GameView.AddTouch(g, 3, 138, 103, 64, 14, 131073);
 					surface.GameView.AddTouch(g, 28, 132 - GameForm.KeyAnimeT / 4 % 3, 105, 0, 8, 131073, TouchOption.Create().ExtendValues(65552).Margin(35, 25, 15, 15));
@@ -605,8 +605,8 @@ namespace form {
 						g.SetColor(159, 189, 255);
 						g.FillRect(138f, 123f, 64f, 14f);
 						g.DrawImage(GameForm.imgMain, (float)(132 - GameForm.KeyAnimeT / 4 % 3), 125f, 20, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, (float)(204 + GameForm.KeyAnimeT / 4 % 3), 125f, TITLE_HEIGHT, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, (float)(209 + GameForm.KeyAnimeT / 6 % 2), 125f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, (float)(204 + GameForm.KeyAnimeT / 4 % 3), 125f, 16, 0, 4, 8);
+						g.DrawImage(GameForm.imgMain, (float)(209 + GameForm.KeyAnimeT / 6 % 2), 125f, 66, 0, 16, 10);
 					}
 					surface.GameView.AddTouch(g, 3, 138, 123, 64, 14, 131074);
 					surface.GameView.AddTouch(g, 28, 132 - GameForm.KeyAnimeT / 4 % 3, 125, 0, 8, 131074, TouchOption.Create().ExtendValues(65552).Margin(35, 25, 15, 15));
@@ -617,8 +617,8 @@ namespace form {
 						g.SetColor(159, 189, 255);
 						g.FillRect(138f, 143f, 64f, 14f);
 						g.DrawImage(GameForm.imgMain, (float)(132 - GameForm.KeyAnimeT / 4 % 3), 145f, 20, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, (float)(204 + GameForm.KeyAnimeT / 4 % 3), 145f, TITLE_HEIGHT, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, (float)(209 + GameForm.KeyAnimeT / 6 % 2), 145f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, (float)(204 + GameForm.KeyAnimeT / 4 % 3), 145f, 16, 0, 4, 8);
+						g.DrawImage(GameForm.imgMain, (float)(209 + GameForm.KeyAnimeT / 6 % 2), 145f, 66, 0, 16, 10);
 					}
 					surface.GameView.AddTouch(g, 3, 138, 143, 64, 14, 131075);
 					surface.GameView.AddTouch(g, 28, 132 - GameForm.KeyAnimeT / 4 % 3, 145, 0, 8, 131075, TouchOption.Create().ExtendValues(65552).Margin(35, 25, 15, 15));
@@ -628,17 +628,17 @@ namespace form {
 						g.DrawString("決定キーでゲーム開始", 120f, 164f, 2);
 						g.SetColor(159, 189, 255);
 						g.FillRect(82f, 186f, 76f, 14f);
-						g.DrawImage(GameForm.imgMain, (float)(156 + GameForm.KeyAnimeT / 6 % 2), 188f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, (float)(156 + GameForm.KeyAnimeT / 6 % 2), 188f, 66, 0, 16, 10);
 					}
 					surface.GameView.AddTouch(g, 3, 82, 186, 76, 14, 131076);
 					errorFunc_ = 30080;
 					g.SetColor(60, 100, 200);
 					g.DrawString("\u7b2c\u4e00\u671f\u751f\u3092\u4e00\u4eba\u3060\u3051\u8a2d\u5b9a", 118f, 59f, 2);
 					g.SetColor(60, 100, 200);
-					g.DrawString("\u540d\u524d", (float)(112 - (!MyFormBase.Jp() ? TYPE_SAVE_MENU : 0)), 84f, 2);
-					g.DrawString("\u9854", (float)(112 - (!MyFormBase.Jp() ? TYPE_SAVE_MENU : 0)), 104f, 2);
-					g.DrawString("\u6027\u5225", (float)(112 - (!MyFormBase.Jp() ? TYPE_SAVE_MENU : 0)), 124f, 2);
-					g.DrawString("ﾀｲﾌﾟ", (float)(112 - (!MyFormBase.Jp() ? TYPE_SAVE_MENU : 0)), 144f, 2);
+					g.DrawString("\u540d\u524d", (float)(112 - (!MyFormBase.Jp() ? 12 : 0)), 84f, 2);
+					g.DrawString("\u9854", (float)(112 - (!MyFormBase.Jp() ? 12 : 0)), 104f, 2);
+					g.DrawString("\u6027\u5225", (float)(112 - (!MyFormBase.Jp() ? 12 : 0)), 124f, 2);
+					g.DrawString("ﾀｲﾌﾟ", (float)(112 - (!MyFormBase.Jp() ? 12 : 0)), 144f, 2);
 					g.SetColor(30, 30, 30);
 					g.DrawString(GameForm.ZyuminName[0], 170f, 85f, 2);
 					g.DrawString(LT("その <0>", (long)(GameForm.SetFaceIndex + 1)), 170f, 104f, 2);
@@ -651,7 +651,7 @@ namespace form {
 					g.DrawString(GameForm.TypeName[GameForm.TypeList[GameForm.TypeIndex]], 170f, 144f, 2);
 					GameForm.ZyuminType[GameForm.HumanZyumin[GameForm.HumanIndex]] = GameForm.TypeList[GameForm.TypeIndex];
 					GameForm.DrawHuman(g, 46, 114, GameForm.ZyuminFace[0], GameForm.ZyuminBody[0], 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / 6 % 4]);
-					GameForm.DrawFuki(g, 54, 94, TYPE_REMOVEAD);
+					GameForm.DrawFuki(g, 54, 94, 13);
 					errorFunc_ = 30120;
 					g.SetColor(30, 30, 30);
 					g.DrawString("\u30b2\u30fc\u30e0\u958b\u59cb", 120f, 187f, 2);
@@ -665,7 +665,7 @@ namespace form {
 					if (GameForm.StatusY != select_ - scrollValue_) {
 						scrollValue_ = GameForm.FormY;
 					}
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 91, 3, 90, 262144, TouchOption.Create(1, 6, 131072));
+					surface.GameView.AddTouch(g, 12, 219, 91, 3, 90, 262144, TouchOption.Create(1, 6, 131072));
 					g.SetColor(60, 100, 200);
 					g.DrawString(LF(",+11"), "ｸﾘｱﾎﾟｲﾝﾄ", 212f, 74f, 4);
 					if (GameForm.FormY + GameForm.StatusY < GameForm.ListMax) {
@@ -673,22 +673,22 @@ namespace form {
 						g.DrawString(GameForm.MapFieldMemo[GameForm.List[GameForm.FormY + GameForm.StatusY]], 120f, 187f, 2);
 					}
 					g.SetColor(159, 189, 255);
-					g.FillRect(24f, 110 + TITLE_HEIGHT * GameForm.StatusY - TYPE_REMOVEAD, 189f, 14f);
-					g.DrawImage(GameForm.imgMain, (float)(211 + GameForm.KeyAnimeT / 6 % 2), (float)(110 + TITLE_HEIGHT * GameForm.StatusY - TYPE_REMOVEAD + 2), 66, 0, TITLE_HEIGHT, TYPE_TEST);
+					g.FillRect(24f, 110 + 16 * GameForm.StatusY - 13, 189f, 14f);
+					g.DrawImage(GameForm.imgMain, (float)(211 + GameForm.KeyAnimeT / 6 % 2), (float)(110 + 16 * GameForm.StatusY - 13 + 2), 66, 0, 16, 10);
 					i = 0;
 					while (i < 5) {
 						if (GameForm.FormY + i < GameForm.ListMax) {
 							g.SetColor(30, 30, 30);
-							g.DrawString(LF("11,,+1"), (i + 1) + "." + LT(GameForm.MapFieldName[GameForm.List[GameForm.FormY + i]]), 28f, (float)(110 + TITLE_HEIGHT * i - TYPE_SAVE_MENU));
+							g.DrawString(LF("11,,+1"), (i + 1) + "." + LT(GameForm.MapFieldName[GameForm.List[GameForm.FormY + i]]), 28f, (float)(110 + 16 * i - 12));
 							if (GameForm.MapFieldClear[GameForm.List[GameForm.FormY + i]] == 0) {
 								g.SetColor(255, 30, 30);
-								g.DrawString(LF("11,+3,+1"), "未ｸﾘｱ", 206f, (float)(110 + TITLE_HEIGHT * i - TYPE_SAVE_MENU), 4);
+								g.DrawString(LF("11,+3,+1"), "未ｸﾘｱ", 206f, (float)(110 + 16 * i - 12), 4);
 							}
 							else {
 								g.SetColor(30, 30, 30);
-								g.DrawString(GameForm.JG(GameForm.MapFieldClear[GameForm.List[GameForm.FormY + i]]) + "P ", 212f, (float)(110 + TITLE_HEIGHT * i - TYPE_SAVE_MENU), 4);
+								g.DrawString(GameForm.JG(GameForm.MapFieldClear[GameForm.List[GameForm.FormY + i]]) + "P ", 212f, (float)(110 + 16 * i - 12), 4);
 							}
-							surface.GameView.AddTouch(g, TYPE_TEST2, 24, 110 + TITLE_HEIGHT * i - TYPE_REMOVEAD - 1, 189, 14, 131072 | scrollValue_ + i, TouchOption.Create(TITLE_HEIGHT).Margin(20, 20, 1, 1));
+							surface.GameView.AddTouch(g, 11, 24, 110 + 16 * i - 13 - 1, 189, 14, 131072 | scrollValue_ + i, TouchOption.Create(16).Margin(20, 20, 1, 1));
 						}
 						if (Config.TRIAL_VERSION) {
 							g.SetColor(60, 100, 200);
@@ -702,10 +702,10 @@ namespace form {
 				else if (GameForm.FormPageNow == 4) {
 					errorFunc_ = 30300;
 					GameForm.DrawBox(g, 17, 74, 219, 183);
-					surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 75, 3, 106, 1048576, TouchOption.Create(1, 1, 0));
-					g.DrawImage(GameForm.imgMain, 28 - (!MyFormBase.Jp() ? 6 : 0), (float)(83 - (!MyFormBase.Jp() ? 2 : 0)), 38, 68, 19, TITLE_HEIGHT);
+					surface.GameView.AddTouch(g, 12, 219, 75, 3, 106, 1048576, TouchOption.Create(1, 1, 0));
+					g.DrawImage(GameForm.imgMain, 28 - (!MyFormBase.Jp() ? 6 : 0), (float)(83 - (!MyFormBase.Jp() ? 2 : 0)), 38, 68, 19, 16);
 					g.SetColor(60, 100, 200);
-					g.DrawString(LF("10,,-2"), "\u5b66\u6821\u540d", (float)(54 - (!MyFormBase.Jp() ? TYPE_TEST2 : 0)), 85f);
+					g.DrawString(LF("10,,-2"), "\u5b66\u6821\u540d", (float)(54 - (!MyFormBase.Jp() ? 11 : 0)), 85f);
 					surface.GameView.AddTouch(g, 3, 104, 84, 100, 14, 131072);
 					g.SetColor(60, 100, 200);
 					g.DrawString("\u5b66\u6821\u540d\u3068\u5236\u670d\u3092\u6c7a\u3081\u307e\u3057\u3087\u3046", 120f, 59f, 2);
@@ -726,21 +726,21 @@ namespace form {
 					g.SetColor(159, 189, 255);
 					if (GameForm.StatusY == 0) {
 						g.FillRect((float)(104 + (!MyFormBase.Jp() ? 6 : 0)), 84f, 100f, 14f);
-						g.DrawImage(GameForm.imgMain, (float)(202 + GameForm.KeyAnimeT / 6 % 2 + (!MyFormBase.Jp() ? 6 : 0)), 86f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, (float)(202 + GameForm.KeyAnimeT / 6 % 2 + (!MyFormBase.Jp() ? 6 : 0)), 86f, 66, 0, 16, 10);
 					}
 					else if (GameForm.StatusY == 1) {
 						g.FillRect(157f, 109f, 46f, 14f);
 						g.DrawImage(GameForm.imgMain, (float)(150 - GameForm.KeyAnimeT / 4 % 3), 112f, 20, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, (float)(206 + GameForm.KeyAnimeT / 4 % 3), 112f, TITLE_HEIGHT, 0, 4, 8);
+						g.DrawImage(GameForm.imgMain, (float)(206 + GameForm.KeyAnimeT / 4 % 3), 112f, 16, 0, 4, 8);
 					}
 					else if (GameForm.StatusY == 2) {
 						g.FillRect(157f, 135f, 46f, 14f);
 						g.DrawImage(GameForm.imgMain, (float)(150 - GameForm.KeyAnimeT / 4 % 3), 138f, 20, 0, 4, 8);
-						g.DrawImage(GameForm.imgMain, (float)(206 + GameForm.KeyAnimeT / 4 % 3), 138f, TITLE_HEIGHT, 0, 4, 8);
+						g.DrawImage(GameForm.imgMain, (float)(206 + GameForm.KeyAnimeT / 4 % 3), 138f, 16, 0, 4, 8);
 					}
 					else if (GameForm.StatusY == 3) {
 						g.FillRect(76f, 186f, 88f, 14f);
-						g.DrawImage(GameForm.imgMain, (float)(156 + GameForm.KeyAnimeT / 6 % 2), 188f, 66, 0, TITLE_HEIGHT, TYPE_TEST);
+						g.DrawImage(GameForm.imgMain, (float)(156 + GameForm.KeyAnimeT / 6 % 2), 188f, 66, 0, 16, 10);
 					}
 					surface.GameView.AddTouch(g, 3, 157, 109, 46, 14, 131073);
 					surface.GameView.AddTouch(g, 3, 157, 135, 46, 14, 131074);
@@ -760,7 +760,7 @@ namespace form {
 				}
 			}
 			if (GameForm.ModeForm == 21) {
-				GameForm.DrawWindow(g, 220, 170, TYPE_TEST2, "\u5352\u696d\u9032\u8def");
+				GameForm.DrawWindow(g, 220, 170, 11, "\u5352\u696d\u9032\u8def");
 				GameForm.DrawBox(g, 17, 85, 219, 195);
 				GameForm.ListMax = 0;
 				i = 0;
@@ -775,7 +775,7 @@ namespace form {
 					scrollValue_ = GameForm.FormY;
 					select_ = GameForm.StatusY + scrollValue_;
 				}
-				surface.GameView.AddTouch(g, TYPE_SAVE_MENU, 219, 86, 3, 107, 262144, TouchOption.Create(GameForm.ListMax, 6));
+				surface.GameView.AddTouch(g, 12, 219, 86, 3, 107, 262144, TouchOption.Create(GameForm.ListMax, 6));
 				g.SetColor(60, 100, 200);
 				g.DrawString(LF("11,,+1"), "\u9032\u8def", 28f, 70f);
 				g.DrawString(LF("11,,+1"), "\u5e74\u53ce", 138f, 70f, 4);
@@ -797,11 +797,11 @@ namespace form {
 					}
 					if (GameForm.FormY + i < GameForm.ListMax) {
 						g.SetColor(60, 100, 200);
-						g.DrawString(YEN("\u4e07", (long)GameForm.DreamNenpo[GameForm.List[GameForm.FormY + i]]), 138f, (float)(106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU), 4);
+						g.DrawString(YEN("\u4e07", (long)GameForm.DreamNenpo[GameForm.List[GameForm.FormY + i]]), 138f, (float)(106 + 16 * i - 12), 4);
 						g.SetColor(30, 30, 30);
-						g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY + i]], 28f, (float)(106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU));
-						g.DrawString(LT("<0>人", (long)bkInt5[GameForm.List[GameForm.FormY + i]]), 176f, (float)(106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU), 4);
-						g.DrawString(LT("<0>人", (long)GameForm.DreamOB[GameForm.List[GameForm.FormY + i]]), 212f, (float)(106 + TITLE_HEIGHT * i - TYPE_SAVE_MENU), 4);
+						g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY + i]], 28f, (float)(106 + 16 * i - 12));
+						g.DrawString(LT("<0>人", (long)bkInt5[GameForm.List[GameForm.FormY + i]]), 176f, (float)(106 + 16 * i - 12), 4);
+						g.DrawString(LT("<0>人", (long)GameForm.DreamOB[GameForm.List[GameForm.FormY + i]]), 212f, (float)(106 + 16 * i - 12), 4);
 					}
 					i++;
 				}

@@ -8,12 +8,6 @@ namespace form {
 
 		static internal bool buyisok;
 
-		internal const int TYPE_TEST = 10;
-		internal const int TYPE_TEST2 = 11;
-		internal const int TYPE_SAVE_MENU = 12;
-		internal const int TYPE_REMOVEAD = 13;
-		internal const int TITLE_HEIGHT = 16;
-
 		// where the sub-menus open
 		static internal int TSubMenuX = 132, TSubMenuY = 120;
 
@@ -35,15 +29,15 @@ namespace form {
 		}
 
 		void DrawMenu(Graphics g, string[] items, int x, int y, int selected) {
-			GameForm.DrawBox(g, x, y, x + 88, y + 4 + TITLE_HEIGHT * items.Length);
+			GameForm.DrawBox(g, x, y, x + 88, y + 4 + 16 * items.Length);
 			for (int i = 0; i < items.Length; i++) {
 				if (i == selected) {
 					g.SetColor(159, 189, 255);
-					g.FillRect(x + 2, y + 2 + TITLE_HEIGHT * i, 84f, 14f);
+					g.FillRect(x + 2, y + 2 + 16 * i, 84f, 14f);
 				}
 				g.SetColor(30, 30, 30);
-				g.DrawString(items[i], x + 8, y + 3 + TITLE_HEIGHT * i);
-				surface.GameView.AddTouch(g, 3, x + 2, y + 2 + TITLE_HEIGHT * i, 84, 14, 131072 + i);
+				g.DrawString(items[i], x + 8, y + 3 + 16 * i);
+				surface.GameView.AddTouch(g, 3, x + 2, y + 2 + 16 * i, 84, 14, 131072 + i);
 			}
 		}
 
@@ -57,8 +51,8 @@ namespace form {
 				if (n > 0) {
 					if (row >= 0 && row < 6) {
 						g.SetColor(30, 30, 30);
-						g.DrawString(LT(GameForm.KentikuName[k]), 28f, 98 + TITLE_HEIGHT * row);
-						g.DrawString(LT("<0>個", n), 208f, 98 + TITLE_HEIGHT * row, 4);
+						g.DrawString(LT(GameForm.KentikuName[k]), 28f, 98 + 16 * row);
+						g.DrawString(LT("<0>個", n), 208f, 98 + 16 * row, 4);
 					}
 					row++;
 				}
