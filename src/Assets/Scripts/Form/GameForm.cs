@@ -54,8 +54,8 @@ namespace form {
 			int @result;
 			@result = 0;
 			if (TX >= 2 && TY >= 2 && TX < MapMaxX - 2 && TY < MapMaxY - 2) {
-				for (i = 0 - 1; i <= 1; i++) {
-					for (j = 0 - 1; j <= 1; j++) {
+				for (i = -1; i <= 1; i++) {
+					for (j = -1; j <= 1; j++) {
 						if (TX + i >= 0 && TY + j >= 0 && TX + i < MapMaxX - 1 && TY + j < MapMaxY - 1) {
 							k = 0;
 							while (k < ObjecEnabled.Length) {
@@ -94,24 +94,24 @@ namespace form {
 										ObjecWX[ObjecIndex] = (short)(32);
 										ObjecWY[ObjecIndex] = (short)(33);
 										ObjecSY[ObjecIndex] = (short)(26);
-										ObjecCX[ObjecIndex] = (short)(0 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) % 2 * 64);
-										ObjecCY[ObjecIndex] = (short)(0 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) / 2 * 102);
+										ObjecCX[ObjecIndex] = (short)(0 + (FenceOn(TX + x, TY + y) - 1) % 2 * 64);
+										ObjecCY[ObjecIndex] = (short)(0 + (FenceOn(TX + x, TY + y) - 1) / 2 * 102);
 									} else if (MapTakasa[TX + x][TY + y] % 20 == 1) {
 										ObjecX[ObjecIndex] += 0;
 										ObjecY[ObjecIndex] -= 14;
 										ObjecWX[ObjecIndex] = (short)(32);
 										ObjecWY[ObjecIndex] = (short)(47);
 										ObjecSY[ObjecIndex] = (short)(30);
-										ObjecCX[ObjecIndex] = (short)(0 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) % 2 * 64);
-										ObjecCY[ObjecIndex] = (short)(33 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) / 2 * 102);
+										ObjecCX[ObjecIndex] = (short)(0 + (FenceOn(TX + x, TY + y) - 1) % 2 * 64);
+										ObjecCY[ObjecIndex] = (short)(33 + (FenceOn(TX + x, TY + y) - 1) / 2 * 102);
 									} else if (MapTakasa[TX + x][TY + y] % 20 == 3) {
 										ObjecX[ObjecIndex] += 0;
 										ObjecY[ObjecIndex] -= 1;
 										ObjecWX[ObjecIndex] = (short)(32);
 										ObjecWY[ObjecIndex] = (short)(21);
 										ObjecSY[ObjecIndex] = (short)(19);
-										ObjecCX[ObjecIndex] = (short)(0 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) % 2 * 64);
-										ObjecCY[ObjecIndex] = (short)(80 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) / 2 * 102);
+										ObjecCX[ObjecIndex] = (short)(0 + (FenceOn(TX + x, TY + y) - 1) % 2 * 64);
+										ObjecCY[ObjecIndex] = (short)(80 + (FenceOn(TX + x, TY + y) - 1) / 2 * 102);
 									} else {
 										Print("呼び出されちゃダメ");
 									}
@@ -146,24 +146,24 @@ namespace form {
 										ObjecWX[ObjecIndex] = (short)(32);
 										ObjecWY[ObjecIndex] = (short)(33);
 										ObjecSY[ObjecIndex] = (short)(26);
-										ObjecCX[ObjecIndex] = (short)(32 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) % 2 * 64);
-										ObjecCY[ObjecIndex] = (short)(0 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) / 2 * 102);
+										ObjecCX[ObjecIndex] = (short)(32 + (FenceOn(TX + x, TY + y) - 1) % 2 * 64);
+										ObjecCY[ObjecIndex] = (short)(0 + (FenceOn(TX + x, TY + y) - 1) / 2 * 102);
 									} else if (MapTakasa[TX + x][TY + y] % 20 == 2) {
 										ObjecX[ObjecIndex] += 0;
 										ObjecY[ObjecIndex] -= 14;
 										ObjecWX[ObjecIndex] = (short)(32);
 										ObjecWY[ObjecIndex] = (short)(47);
 										ObjecSY[ObjecIndex] = (short)(30);
-										ObjecCX[ObjecIndex] = (short)(32 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) % 2 * 64);
-										ObjecCY[ObjecIndex] = (short)(33 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) / 2 * 102);
+										ObjecCX[ObjecIndex] = (short)(32 + (FenceOn(TX + x, TY + y) - 1) % 2 * 64);
+										ObjecCY[ObjecIndex] = (short)(33 + (FenceOn(TX + x, TY + y) - 1) / 2 * 102);
 									} else if (MapTakasa[TX + x][TY + y] % 20 == 4) {
 										ObjecX[ObjecIndex] += 0;
 										ObjecY[ObjecIndex] -= 1;
 										ObjecWX[ObjecIndex] = (short)(32);
 										ObjecWY[ObjecIndex] = (short)(21);
 										ObjecSY[ObjecIndex] = (short)(21);
-										ObjecCX[ObjecIndex] = (short)(32 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) % 2 * 64);
-										ObjecCY[ObjecIndex] = (short)(80 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) / 2 * 102);
+										ObjecCX[ObjecIndex] = (short)(32 + (FenceOn(TX + x, TY + y) - 1) % 2 * 64);
+										ObjecCY[ObjecIndex] = (short)(80 + (FenceOn(TX + x, TY + y) - 1) / 2 * 102);
 									} else {
 										Print("呼び出されちゃダメ");
 									}
@@ -197,8 +197,8 @@ namespace form {
 									if (MapTakasa[TX + x][TY + y] % 20 == 0) {
 										ObjecWX[ObjecIndex] = (short)(32);
 										ObjecWY[ObjecIndex] = (short)(33);
-										ObjecCX[ObjecIndex] = (short)(0 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) % 2 * 64);
-										ObjecCY[ObjecIndex] = (short)(0 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) / 2 * 102);
+										ObjecCX[ObjecIndex] = (short)(0 + (FenceOn(TX + x, TY + y) - 1) % 2 * 64);
+										ObjecCY[ObjecIndex] = (short)(0 + (FenceOn(TX + x, TY + y) - 1) / 2 * 102);
 										ObjecSY[ObjecIndex] = (short)(26);
 									} else if (MapTakasa[TX + x][TY + y] % 20 == 1) {
 										ObjecX[ObjecIndex] += 0;
@@ -206,16 +206,16 @@ namespace form {
 										ObjecWX[ObjecIndex] = (short)(32);
 										ObjecWY[ObjecIndex] = (short)(47);
 										ObjecSY[ObjecIndex] = (short)(30);
-										ObjecCX[ObjecIndex] = (short)(0 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) % 2 * 64);
-										ObjecCY[ObjecIndex] = (short)(33 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) / 2 * 102);
+										ObjecCX[ObjecIndex] = (short)(0 + (FenceOn(TX + x, TY + y) - 1) % 2 * 64);
+										ObjecCY[ObjecIndex] = (short)(33 + (FenceOn(TX + x, TY + y) - 1) / 2 * 102);
 									} else if (MapTakasa[TX + x][TY + y] % 20 == 3) {
 										ObjecX[ObjecIndex] += 0;
 										ObjecY[ObjecIndex] -= 1;
 										ObjecWX[ObjecIndex] = (short)(32);
 										ObjecWY[ObjecIndex] = (short)(21);
 										ObjecSY[ObjecIndex] = (short)(19);
-										ObjecCX[ObjecIndex] = (short)(0 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) % 2 * 64);
-										ObjecCY[ObjecIndex] = (short)(80 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) / 2 * 102);
+										ObjecCX[ObjecIndex] = (short)(0 + (FenceOn(TX + x, TY + y) - 1) % 2 * 64);
+										ObjecCY[ObjecIndex] = (short)(80 + (FenceOn(TX + x, TY + y) - 1) / 2 * 102);
 									} else {
 										Print("呼び出されちゃダメ");
 									}
@@ -250,24 +250,24 @@ namespace form {
 										ObjecWX[ObjecIndex] = (short)(32);
 										ObjecWY[ObjecIndex] = (short)(33);
 										ObjecSY[ObjecIndex] = (short)(26);
-										ObjecCX[ObjecIndex] = (short)(32 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) % 2 * 64);
-										ObjecCY[ObjecIndex] = (short)(0 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) / 2 * 102);
+										ObjecCX[ObjecIndex] = (short)(32 + (FenceOn(TX + x, TY + y) - 1) % 2 * 64);
+										ObjecCY[ObjecIndex] = (short)(0 + (FenceOn(TX + x, TY + y) - 1) / 2 * 102);
 									} else if (MapTakasa[TX + x][TY + y] % 20 == 2) {
 										ObjecX[ObjecIndex] += 0;
 										ObjecY[ObjecIndex] -= 14;
 										ObjecWX[ObjecIndex] = (short)(32);
 										ObjecWY[ObjecIndex] = (short)(47);
 										ObjecSY[ObjecIndex] = (short)(30);
-										ObjecCX[ObjecIndex] = (short)(32 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) % 2 * 64);
-										ObjecCY[ObjecIndex] = (short)(33 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) / 2 * 102);
+										ObjecCX[ObjecIndex] = (short)(32 + (FenceOn(TX + x, TY + y) - 1) % 2 * 64);
+										ObjecCY[ObjecIndex] = (short)(33 + (FenceOn(TX + x, TY + y) - 1) / 2 * 102);
 									} else if (MapTakasa[TX + x][TY + y] % 20 == 4) {
 										ObjecX[ObjecIndex] += 0;
 										ObjecY[ObjecIndex] -= 1;
 										ObjecWX[ObjecIndex] = (short)(32);
 										ObjecWY[ObjecIndex] = (short)(21);
 										ObjecSY[ObjecIndex] = (short)(21);
-										ObjecCX[ObjecIndex] = (short)(32 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) % 2 * 64);
-										ObjecCY[ObjecIndex] = (short)(80 + ((int)((int)FenceOn(TX+ x, TY+ y)) - 1) / 2 * 102);
+										ObjecCX[ObjecIndex] = (short)(32 + (FenceOn(TX + x, TY + y) - 1) % 2 * 64);
+										ObjecCY[ObjecIndex] = (short)(80 + (FenceOn(TX + x, TY + y) - 1) / 2 * 102);
 									} else {
 										Print("呼び出されちゃダメ");
 									}
@@ -294,8 +294,8 @@ namespace form {
 			int @result;
 			@result = 0;
 			if (TX >= 2 && TY >= 2 && TX < MapMaxX - 2 && TY < MapMaxY - 2) {
-				for (i = 0 - 1; i <= 1; i++) {
-					for (j = 0 - 1; j <= 1; j++) {
+				for (i = -1; i <= 1; i++) {
+					for (j = -1; j <= 1; j++) {
 						if (TX + i >= 0 && TY + j >= 0 && TX + i < MapMaxX - 1 && TY + j < MapMaxY - 1) {
 							k = 0;
 							while (k < ObjecMax) {
