@@ -13,7 +13,6 @@ namespace form {
 		private void _draw1_3(bririlin.unity.ui.Graphics g) {
 			int i;
 			int j;
-			bririlin.unity.ui.Font bkF_;
 			string a;
 			int sw;
 			int gameWidth;
@@ -21,7 +20,6 @@ namespace form {
 			int TWX2;
 			int TWY2;
 
-			bkF_ = g.GetFont(null);
 			if (GameForm.ModeForm == 13) {
 				GameForm.DrawWindow(g, 220, 170, 11, string.Concat(new object[] {
 						LT("学校情報"), 
@@ -156,20 +154,20 @@ namespace form {
 					GameForm.DrawHuman(g, 144, 92, 35, GameForm.SeifukuKigae[1][0], 6);
 					g.ClearClip();
 					j = 0;
-					int bkInt2 = 0;
+					int girlUniforms = 0;
 					i = 0;
 					while (i < GameForm.SeifukuEnabled[0].Length) {
 						if (GameForm.SeifukuEnabled[0][i] == 1) {
 							j++;
 						}
 						if (GameForm.SeifukuEnabled[1][i] == 1) {
-							bkInt2++;
+							girlUniforms++;
 						}
 						i++;
 					}
 					g.SetColor(30, 30, 30);
 					g.DrawString(LT("<0>種類", (long)j), 118f, 110f, 2);
-					g.DrawString(LT("<0>種類", (long)bkInt2), 186f, 110f, 2);
+					g.DrawString(LT("<0>種類", (long)girlUniforms), 186f, 110f, 2);
 					g.SetColor(60, 100, 200);
 					g.DrawString("\u7537\u5b50", 103f, 95f);
 					g.SetColor(255, 100, 100);
@@ -277,29 +275,29 @@ namespace form {
 					g.DrawImage(GameForm.imgMain, 180f, 161f, 78, 191, 31, 21);
 				}
 				g.DrawImage(GameForm.imgMain, 170f, 155f, 115, 0, 7, 6);
-				int[] bkIntArray = new int[4];
+				int[] lineShown = new int[4];
 				if (GameForm.KaiwaTime <= StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4])) {
-					bkIntArray[0] = GameForm.KaiwaTime;
+					lineShown[0] = GameForm.KaiwaTime;
 				}
 				else if (GameForm.KaiwaTime <= StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4]) + StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 1])) {
-					bkIntArray[0] = StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4]);
-					bkIntArray[1] = GameForm.KaiwaTime - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4]);
+					lineShown[0] = StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4]);
+					lineShown[1] = GameForm.KaiwaTime - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4]);
 				}
 				else if (GameForm.KaiwaTime <= StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4]) + StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 1]) + StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 2])) {
-					bkIntArray[0] = StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4]);
-					bkIntArray[1] = StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 1]);
-					bkIntArray[2] = GameForm.KaiwaTime - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4]) - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 1]);
+					lineShown[0] = StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4]);
+					lineShown[1] = StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 1]);
+					lineShown[2] = GameForm.KaiwaTime - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4]) - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 1]);
 				}
 				else {
-					bkIntArray[0] = StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4]);
-					bkIntArray[1] = StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 1]);
-					bkIntArray[2] = StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 2]);
-					bkIntArray[3] = GameForm.KaiwaTime - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4]) - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 1]) - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 2]);
+					lineShown[0] = StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4]);
+					lineShown[1] = StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 1]);
+					lineShown[2] = StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 2]);
+					lineShown[3] = GameForm.KaiwaTime - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4]) - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 1]) - StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 2]);
 				}
 				g.SetColor(30, 70, 170);
 				i = 0;
 				while (i <= 3) {
-					g.DrawString(LF(",-2"), StringEx.SubstringJ(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + i], 0, bkIntArray[i]), 36f, (float)(102 + 16 * i - 12));
+					g.DrawString(LF(",-2"), StringEx.SubstringJ(GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + i], 0, lineShown[i]), 36f, (float)(102 + 16 * i - 12));
 					i++;
 				}
 				if (StringEx.Length(GameForm.KaiwaLine[GameForm.KaiwaPage * 4] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 1] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 2] + GameForm.KaiwaLine[GameForm.KaiwaPage * 4 + 3]) <= GameForm.KaiwaTime) {
@@ -424,17 +422,17 @@ namespace form {
 				var TMapY = view_.GetGameHeight() / 2 - 60;
 				if (miniMap == null) {
 					miniMap = Offscreen.CreateOffscreen(delegate(bririlin.unity.ui.Graphics g2) {
-						for (int k4 = 0; k4 < GameForm.MapMaxX; k4++) {
-							for (int l5 = 0; l5 < GameForm.MapMaxY; l5++) {
-								g2.SetColor(GameForm.MapTipColor[GameForm.MapTipIndex[k4, l5]]);
-								g2.FillRect(WX + k4 * 4, TMapY + l5 * 4, 4f, 4f);
-								if (GameForm.MapTipIndex[k4, l5] == 227) {
+						for (int tx = 0; tx < GameForm.MapMaxX; tx++) {
+							for (int ty = 0; ty < GameForm.MapMaxY; ty++) {
+								g2.SetColor(GameForm.MapTipColor[GameForm.MapTipIndex[tx, ty]]);
+								g2.FillRect(WX + tx * 4, TMapY + ty * 4, 4f, 4f);
+								if (GameForm.MapTipIndex[tx, ty] == 227) {
 									g2.SetColor(252, 252, 180);
-									if (l5 % 2 == 1) {
-										g2.FillRect((float)(WX + k4 * 4 + 2), (float)(TMapY + l5 * 4), 2f, 2f);
+									if (ty % 2 == 1) {
+										g2.FillRect((float)(WX + tx * 4 + 2), (float)(TMapY + ty * 4), 2f, 2f);
 									}
 									else {
-										g2.FillRect((float)(WX + k4 * 4), (float)(TMapY + l5 * 4 + 2), 2f, 2f);
+										g2.FillRect((float)(WX + tx * 4), (float)(TMapY + ty * 4 + 2), 2f, 2f);
 									}
 								}
 							}
@@ -504,14 +502,14 @@ namespace form {
 				GameForm.DrawHuman(g, (int)(216f * b + sw), view_.GetGameHeight() - 37, 35, GameForm.SeifukuKigae[1][0], 6 + GameForm.WalkAnime[GameForm.KeyAnimeT / 6 % 4]);
 				g.SetOrigin(TWX2, TWY2);
 			}
-			string[] bkS_2_;
-			string[] bkS_2;
+			string[] menu;
+			string[] menuWithClub;
 			if (GameForm.ModeForm == 17) {
-				bkS_2_ = new string[3];
-				bkS_2_[0] = "\u8ab2\u984c\u6311\u6226";
-				bkS_2_[1] = "\u7279\u5225\u6388\u696d";
-				bkS_2_[2] = "\u5b66\u6821\u60c5\u5831";
-				DrawMenu(g, bkS_2_, TSubMenuX, TSubMenuY, GameForm.StatusY);
+				menu = new string[3];
+				menu[0] = "\u8ab2\u984c\u6311\u6226";
+				menu[1] = "\u7279\u5225\u6388\u696d";
+				menu[2] = "\u5b66\u6821\u60c5\u5831";
+				DrawMenu(g, menu, TSubMenuX, TSubMenuY, GameForm.StatusY);
 			}
 			if (GameForm.ModeForm == 18) {
 				GameForm.DrawWindow(g, 200, 132, 0, "\u30b2\u30fc\u30e0\u30c7\u30fc\u30bf");
@@ -543,17 +541,17 @@ namespace form {
 			}
 			if (GameForm.ModeForm == 19) {
 				if (GameForm.KentikuEnabled[GameForm.KentikuPointIndex[80]] == 3) {
-					bkS_2 = new string[3];
-					bkS_2[0] = "\u751f\u5f92\u4f1a\u5ba4";
-					bkS_2[1] = "ｱｲﾃﾑ制作";
-					bkS_2[2] = "\u90e8\u6d3b\u52d5";
-					DrawMenu(g, bkS_2, TSubMenuX, TSubMenuY, GameForm.StatusY);
+					menuWithClub = new string[3];
+					menuWithClub[0] = "\u751f\u5f92\u4f1a\u5ba4";
+					menuWithClub[1] = "ｱｲﾃﾑ制作";
+					menuWithClub[2] = "\u90e8\u6d3b\u52d5";
+					DrawMenu(g, menuWithClub, TSubMenuX, TSubMenuY, GameForm.StatusY);
 				}
 				else {
-					bkS_2_ = new string[2];
-					bkS_2_[0] = "\u751f\u5f92\u4f1a\u5ba4";
-					bkS_2_[1] = "ｱｲﾃﾑ制作";
-					DrawMenu(g, bkS_2_, TSubMenuX, TSubMenuY, GameForm.StatusY);
+					menu = new string[2];
+					menu[0] = "\u751f\u5f92\u4f1a\u5ba4";
+					menu[1] = "ｱｲﾃﾑ制作";
+					DrawMenu(g, menu, TSubMenuX, TSubMenuY, GameForm.StatusY);
 				}
 			}
 			if (GameForm.ModeForm == 33) {
@@ -781,11 +779,11 @@ namespace form {
 				g.DrawString(LF("11,,+1"), "\u5e74\u53ce", 138f, 70f, 4);
 				g.DrawString(LF("11,,+1"), "\u5fd7\u671b", 176f, 70f, 4);
 				g.DrawString(LF("11,,+1"), "\u5b9f\u7e3e", 212f, 70f, 4);
-				int[] bkInt5 = new int[GameForm.DreamMax];
+				int[] hopefuls = new int[GameForm.DreamMax];
 				i = 0;
 				while (i < GameForm.HumanMax) {
 					if (GameForm.HumanEnabled[i] > 0 && GameForm.HumanSyurui[i] == 0) {
-						bkInt5[GameForm.HumanDream[i]]++;
+						hopefuls[GameForm.HumanDream[i]]++;
 					}
 					i++;
 				}
@@ -800,7 +798,7 @@ namespace form {
 						g.DrawString(YEN("\u4e07", (long)GameForm.DreamNenpo[GameForm.List[GameForm.FormY + i]]), 138f, (float)(106 + 16 * i - 12), 4);
 						g.SetColor(30, 30, 30);
 						g.DrawString(GameForm.DreamName[GameForm.List[GameForm.FormY + i]], 28f, (float)(106 + 16 * i - 12));
-						g.DrawString(LT("<0>人", (long)bkInt5[GameForm.List[GameForm.FormY + i]]), 176f, (float)(106 + 16 * i - 12), 4);
+						g.DrawString(LT("<0>人", (long)hopefuls[GameForm.List[GameForm.FormY + i]]), 176f, (float)(106 + 16 * i - 12), 4);
 						g.DrawString(LT("<0>人", (long)GameForm.DreamOB[GameForm.List[GameForm.FormY + i]]), 212f, (float)(106 + 16 * i - 12), 4);
 					}
 					i++;

@@ -47,10 +47,6 @@ namespace bririlin.unity.ui {
 			return v.ToString("0.##", CultureInfo.InvariantCulture);
 		}
 
-		public Font GetFont(Font font) {
-			return font ?? font_;
-		}
-
 		public void SetColor(int r, int g, int b) {
 			colour_ = r + "," + g + "," + b;
 		}
