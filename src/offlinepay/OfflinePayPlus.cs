@@ -4,7 +4,6 @@ using EEUIForm;
 using Game;
 using EEGame;
 using System;
-using bririlin.unity.ui;
 using Assets.MonkeyScript;
 using main = bririlin.common.main;
 
